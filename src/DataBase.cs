@@ -13,6 +13,7 @@ public class DataBase
     /// Must be set before any query runs, because every method builds its connection from dir.
     /// </summary>
     public static String Direccion { set { dir = "Provider = Microsoft.ACE.oledb.12.0; Data Source = " + value + "; Jet OLEDB:Database Password = <DATABASE_PASSWORD>"; } }
+    public static String CadenaConexion { get { return dir; } }
     #endregion
 
     #region mètodos

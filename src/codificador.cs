@@ -4,6 +4,18 @@ public class codificador
 {
     #region metodos
     /// <summary>
+    /// Encodes a text: each character goes through caracter, then the descending and ascending
+    /// sums of the result are written one after the other.
+    /// </summary>
+    public static string codifica(string m_cadena)
+    {
+        string m_nombre = "";
+        foreach (char c in m_cadena)
+            m_nombre += caracter(c.ToString());
+        return nombre_suma_descendente(m_nombre).ToString() + nombre_suma_ascendente(m_nombre).ToString();
+    }//funcion
+
+    /// <summary>
     /// Maps a one-character string: a space becomes "Z", a period or apostrophe becomes "Y",
     /// anything else comes back unchanged.
     /// </summary>
