@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.OleDb;
 
 namespace DaldeRia
 {
@@ -21,6 +22,27 @@ namespace DaldeRia
         public static string conecta()
         {
             return DataBase.CadenaConexion;
+        }
+
+        /// <summary>
+        /// Runs one statement with its values as positional ? parameters, in order, and returns the
+        /// scalar (m_escalar) or the number of rows it touched.
+        /// </summary>
+        public static object consulta(string m_sql, bool m_escalar, params object[] m_valores)
+        {
+            OleDbConnection m_conexion = new OleDbConnection(conecta());
+            OleDbCommand m_comando = new OleDbCommand(m_sql, m_conexion);
+            for (int i = 0; i < m_valores.Length; i++)
+                m_comando.Parameters.AddWithValue("p" + i, m_valores[i]);
+            m_conexion.Open();
+            try
+            {
+                return m_escalar ? m_comando.ExecuteScalar() : m_comando.ExecuteNonQuery();
+            }
+            finally
+            {
+                m_conexion.Close();
+            }
         }
 
         public static string Codifica(string m_texto)

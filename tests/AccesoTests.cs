@@ -11,8 +11,7 @@ namespace DaldeRia.Pruebas
             {
                 Base.Campo<TextBox>(f, "t_usuario").Text = m_usuario;
                 Base.Campo<TextBox>(f, "t_password").Text = m_clave;
-                Base.Campo<Button>(f, "b_aceptar").PerformClick();
-                f.BeginInvoke(new System.Action(() => { if (f.Visible) Base.Campo<Button>(f, "b_cancelar").PerformClick(); }));
+                Base.Acepta(f);
             });
             using (formAcceso f = new formAcceso())
                 return f.ShowDialog();

@@ -41,6 +41,17 @@ namespace DaldeRia.Pruebas
             catch (TargetInvocationException ex) { throw ex.InnerException; }
         }
 
+        /// <summary>
+        /// Presses Aceptar on a dialog; when the dialog refuses and stays open, presses Cancelar.
+        /// </summary>
+        public static void Acepta(Form f)
+        {
+            f.FormClosing += (s, e) => { if (e.Cancel) f.BeginInvoke(new Action(() => Campo<Button>(f, "b_cancelar").PerformClick())); };
+            Campo<Button>(f, "b_aceptar").PerformClick();
+            if (f.DialogResult == DialogResult.None)
+                Campo<Button>(f, "b_cancelar").PerformClick();
+        }
+
         public static T Campo<T>(object m_objeto, string m_nombre)
         {
             return (T)m_objeto.GetType().GetField(m_nombre, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(m_objeto);
