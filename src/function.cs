@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace DaldeRia
 {
@@ -52,17 +54,32 @@ namespace DaldeRia
 
         public static string invierte_cadena(string m_texto)
         {
-            throw new NotImplementedException("Issue 7: activación");
+            char[] m_caracteres = m_texto.ToCharArray();
+            Array.Reverse(m_caracteres);
+            return new string(m_caracteres);
         }
 
+        /// <summary>
+        /// Six characters taken from a hash of the machine name, so they are the same on every
+        /// call on this machine.
+        /// </summary>
         public static string obtener6caracteresserie()
         {
-            throw new NotImplementedException("Issue 7: activación");
+            using (MD5 m_md5 = MD5.Create())
+                return BitConverter.ToString(m_md5.ComputeHash(Encoding.UTF8.GetBytes(Environment.MachineName))).Replace("-", "").Substring(0, 6);
         }
 
+        /// <summary>
+        /// Checks the activation key against the one that m_cadena calls for, both left-padded with
+        /// zeros to 12 characters; a match is stored in the configuration row of the installation.
+        /// </summary>
         public static bool guarda_activacion(string m_numero, string m_clave, string m_cadena)
         {
-            throw new NotImplementedException("Issue 7: activación");
+            string m_activacion = m_clave.Trim().PadLeft(12, '0');
+            if (codificador.codifica(m_cadena).PadLeft(12, '0') != m_activacion)
+                return false;
+            consulta("UPDATE configuracion SET activacion = ? WHERE instalacion = ?", false, m_activacion, m_numero);
+            return true;
         }
 
         public static string fechacorta(string m_texto)
