@@ -146,7 +146,7 @@ namespace DaldeRia
                             // with m_total_cfdis, which was reset in the click handler and is only
                             // read here.
                             Globales.m_total_cfdis_existe++;
-                            function.cargar_xml(Application.StartupPath + "\\Temporal\\" + m_file, false);
+                            function.cargar_xml(Application.StartupPath + "\\Temporal\\" + m_file.Name, false);
                         }
                     }
                 }
@@ -199,7 +199,7 @@ namespace DaldeRia
                         {
                             // Overwrite is allowed, so importing the same folder twice replaces
                             // the earlier copy instead of throwing IOException.
-                            File.Copy(m_ruta + "\\" + m_file, Application.StartupPath + "\\Temporal\\" + m_file, true);
+                            File.Copy(m_ruta + "\\" + m_file.Name, Application.StartupPath + "\\Temporal\\" + m_file.Name, true);
                         }
                         else if (m_file.Extension == ".zip")
                         {
@@ -222,7 +222,7 @@ namespace DaldeRia
                             if (m_file.Extension == ".xml")
                             {
                                 Globales.m_total_cfdis_existe++;
-                                function.cargar_xml(Application.StartupPath + "\\Temporal\\" + m_file, false);
+                                function.cargar_xml(Application.StartupPath + "\\Temporal\\" + m_file.Name, false);
                             }
                         }
                     }  

@@ -112,8 +112,9 @@ namespace DaldeRia
             {
                 if (System.IO.File.Exists(m_ruta))
                 {
-                    // Image.FromFile keeps the file open for as long as the image lives.
-                    pb_imagenactual.Image = System.Drawing.Image.FromFile(m_ruta);
+                    // The file is opened through System.IO, which reads the backslash paths under Mono;
+                    // the stream stays open for as long as the image lives.
+                    pb_imagenactual.Image = System.Drawing.Image.FromStream(System.IO.File.OpenRead(m_ruta));
                     pb_imagenactual.SizeMode = PictureBoxSizeMode.StretchImage;
                 }
                 else

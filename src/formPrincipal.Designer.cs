@@ -20,6 +20,7 @@ namespace DaldeRia
             this.ms_principal = new System.Windows.Forms.MenuStrip();
             this.mi_catalogos = new System.Windows.Forms.ToolStripMenuItem();
             this.mi_contribuyentes = new System.Windows.Forms.ToolStripMenuItem();
+            this.mi_cfdis = new System.Windows.Forms.ToolStripMenuItem();
             this.mi_reportes = new System.Windows.Forms.ToolStripMenuItem();
             this.mi_productos = new System.Windows.Forms.ToolStripMenuItem();
             this.mi_graficas = new System.Windows.Forms.ToolStripMenuItem();
@@ -47,7 +48,8 @@ namespace DaldeRia
             // mi_catalogos
             // 
             this.mi_catalogos.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mi_contribuyentes});
+            this.mi_contribuyentes,
+            this.mi_cfdis});
             this.mi_catalogos.Name = "mi_catalogos";
             this.mi_catalogos.Text = "&Catálogos";
             // 
@@ -56,6 +58,12 @@ namespace DaldeRia
             this.mi_contribuyentes.Name = "mi_contribuyentes";
             this.mi_contribuyentes.Text = "Contribuyentes";
             this.mi_contribuyentes.Click += new System.EventHandler(this.mi_contribuyentes_Click);
+            // 
+            // mi_cfdis
+            // 
+            this.mi_cfdis.Name = "mi_cfdis";
+            this.mi_cfdis.Text = "CFDIs";
+            this.mi_cfdis.Click += new System.EventHandler(this.mi_cfdis_Click);
             // 
             // mi_reportes
             // 
@@ -132,6 +140,7 @@ namespace DaldeRia
         private System.Windows.Forms.MenuStrip ms_principal;
         private System.Windows.Forms.ToolStripMenuItem mi_catalogos;
         private System.Windows.Forms.ToolStripMenuItem mi_contribuyentes;
+        private System.Windows.Forms.ToolStripMenuItem mi_cfdis;
         private System.Windows.Forms.ToolStripMenuItem mi_reportes;
         private System.Windows.Forms.ToolStripMenuItem mi_productos;
         private System.Windows.Forms.ToolStripMenuItem mi_graficas;

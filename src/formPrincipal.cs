@@ -24,6 +24,11 @@ namespace DaldeRia
             new formCatalogoContribuyentes().ShowDialog();
         }
 
+        private void mi_cfdis_Click(object sender, EventArgs e)
+        {
+            new formCatalogoCFDIs().ShowDialog();
+        }
+
         private void mi_productos_Click(object sender, EventArgs e)
         {
             new formReporteProductosMasVendidos().ShowDialog();

@@ -1,5 +1,10 @@
 using System;
 using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
 using System.Data.OleDb;
 using System.Security.Cryptography;
 using System.Text;
@@ -87,9 +92,73 @@ namespace DaldeRia
             throw new NotImplementedException("Issue 6: reporte de productos más vendidos");
         }
 
+        /// <summary>
+        /// Stores the CFDI file at m_ruta, 3.2 or 3.3, as one row of cfdis unless its UUID is
+        /// already there; each stored one adds 1 to Globales.m_total_cfdis. With m_mensaje the user
+        /// is told whether it was stored, was already there or could not be read.
+        /// </summary>
         public static void cargar_xml(string m_ruta, bool m_mensaje)
         {
-            throw new NotImplementedException("Issue 4: importar CFDIs");
+            string m_aviso;
+            try
+            {
+                XmlDocument m_documento = new XmlDocument();
+                m_documento.Load(m_ruta);
+                XmlElement m_comprobante = m_documento.DocumentElement;
+                string m_version, m_tipo, m_fecha, m_emisor, m_receptor, m_total, m_uuid, m_complemento = null;
+                object m_totalcomplemento = null;
+                if (m_comprobante.GetAttribute("Version") == "3.3")
+                {
+                    CFDIV33 m_cfdi = CFDIV33.LeerCFDIdeXML33(m_ruta);
+                    m_version = m_cfdi.Version;
+                    m_tipo = m_cfdi.TipoDeComprobante;
+                    m_fecha = m_cfdi.Fecha;
+                    m_emisor = m_cfdi.Emisor.Rfc;
+                    m_receptor = m_cfdi.Receptor.Rfc;
+                    m_total = m_cfdi.Total;
+                    m_uuid = m_cfdi.Complemento.TimbreFiscalDigital.UUID;
+                    if (m_cfdi.Complemento.Nomina12 != null)
+                        m_complemento = "NOMINA";
+                    if (m_cfdi.Pagos != null)
+                    {
+                        m_complemento = "PAGOS";
+                        m_totalcomplemento = m_cfdi.Pagos.Pago.Sum(p => Convert.ToDouble(p.Monto, CultureInfo.InvariantCulture));
+                    }
+                }
+                else
+                {
+                    const string m_espaciocfdi = "http://www.sat.gob.mx/cfd/3";
+                    m_version = m_comprobante.GetAttribute("version");
+                    string m_tipo32 = m_comprobante.GetAttribute("tipoDeComprobante");
+                    m_tipo = m_tipo32 == "ingreso" ? "I" : m_tipo32 == "egreso" ? "E" : m_tipo32 == "traslado" ? "T" : m_tipo32;
+                    m_fecha = m_comprobante.GetAttribute("fecha");
+                    m_emisor = ((XmlElement)m_documento.GetElementsByTagName("Emisor", m_espaciocfdi)[0]).GetAttribute("rfc");
+                    m_receptor = ((XmlElement)m_documento.GetElementsByTagName("Receptor", m_espaciocfdi)[0]).GetAttribute("rfc");
+                    m_total = m_comprobante.GetAttribute("total");
+                    m_uuid = ((XmlElement)m_documento.GetElementsByTagName("TimbreFiscalDigital", "http://www.sat.gob.mx/TimbreFiscalDigital")[0]).GetAttribute("UUID");
+                    if (m_documento.SelectSingleNode("//*[local-name()='Nomina']") != null)
+                        m_complemento = "NOMINA";
+                }
+                if (m_uuid == "")
+                    throw new FormatException("El CFDI no está timbrado.");
+
+                if (Convert.ToInt32(consulta("SELECT COUNT(*) FROM cfdis WHERE uuid = ?", true, m_uuid)) > 0)
+                    m_aviso = "El CFDI " + m_uuid + " ya estaba registrado.";
+                else
+                {
+                    consulta("INSERT INTO cfdis (uuid, version, tipo, fecha, rfcemisor, rfcreceptor, rfc, total, complemento, totalcomplemento, cancelado, xml) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", false,
+                        m_uuid, m_version, m_tipo, Convert.ToDateTime(m_fecha, CultureInfo.InvariantCulture).Date, m_emisor, m_receptor, m_emisor == Globales.mp_rfc ? m_receptor : m_emisor,
+                        Convert.ToDouble(m_total, CultureInfo.InvariantCulture), m_complemento, m_totalcomplemento, false, File.ReadAllText(m_ruta));
+                    Globales.m_total_cfdis++;
+                    m_aviso = "El CFDI " + m_uuid + " se guardó correctamente.";
+                }
+            }
+            catch (Exception ex)
+            {
+                m_aviso = "No se pudo leer el CFDI " + m_ruta + ": " + ex.Message;
+            }
+            if (m_mensaje)
+                MessageBox.Show(m_aviso, Globales.titulo_mensaje, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
     }
 }
