@@ -384,8 +384,8 @@ namespace DaldeRia {
                     // Concepto
                     else if (table.TableName == "Concepto")
                     {
-                        // Only cantidad, unidad, descripcion, valorUnitario and importe are taken
-                        // from each concept. Any other attribute is ignored.
+                        // cantidad, unidad, noIdentificacion, descripcion, valorUnitario and importe
+                        // are taken from each concept. Any other attribute is ignored.
                         int ndxConcepto = 0;
                         foreach (DataRow row in table.Rows)
                         {
@@ -394,6 +394,7 @@ namespace DaldeRia {
                             {
                                 if (column.ColumnName == "cantidad") m_conceptoV32.cantidad = row["cantidad"].ToString();
                                 else if (column.ColumnName == "unidad") m_conceptoV32.unidad = row["unidad"].ToString();
+                                else if (column.ColumnName == "noIdentificacion") m_conceptoV32.noIdentificacion = row["noIdentificacion"].ToString();
                                 else if (column.ColumnName == "descripcion") m_conceptoV32.descripcion = row["descripcion"].ToString();
                                 else if (column.ColumnName == "valorUnitario") m_conceptoV32.valorUnitario = row["valorUnitario"].ToString();
                                 else if (column.ColumnName == "importe") m_conceptoV32.importe = row["importe"].ToString();

@@ -87,9 +87,13 @@ namespace DaldeRia
             return true;
         }
 
+        /// <summary>
+        /// The text as a dd/MM/yyyy date, or "" when it is no date.
+        /// </summary>
         public static string fechacorta(string m_texto)
         {
-            throw new NotImplementedException("Issue 6: reporte de productos más vendidos");
+            DateTime m_fecha;
+            return DateTime.TryParse(m_texto, out m_fecha) ? m_fecha.ToString("dd/MM/yyyy") : "";
         }
 
         /// <summary>

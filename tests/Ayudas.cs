@@ -141,7 +141,12 @@ namespace DaldeRia.Pruebas
                 else if (m_acciones.TryGetValue(f.GetType(), out m_accion))
                 {
                     m_atendidos.Add(f);
-                    f.BeginInvoke(new Action(() => m_accion(f)));
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        // A failing action is recorded and its window closed, so the test fails instead of waiting.
+                        try { m_accion(f); }
+                        catch (Exception ex) { Mensajes.Add("ERROR: " + ex); f.Close(); }
+                    }));
                 }
             }
         }
