@@ -20,6 +20,9 @@ namespace DaldeRia
             this.dgv_cfdis = new System.Windows.Forms.DataGridView();
             this.b_agregar = new System.Windows.Forms.Button();
             this.b_salir = new System.Windows.Forms.Button();
+            this.b_exportar = new System.Windows.Forms.Button();
+            this.b_imprimir = new System.Windows.Forms.Button();
+            this.pd_cfdi = new System.Drawing.Printing.PrintDocument();
             ((System.ComponentModel.ISupportInitialize)(this.dgv_cfdis)).BeginInit();
             this.SuspendLayout();
             // 
@@ -46,6 +49,30 @@ namespace DaldeRia
             this.b_agregar.UseVisualStyleBackColor = true;
             this.b_agregar.Click += new System.EventHandler(this.b_agregar_Click);
             // 
+            // b_exportar
+            // 
+            this.b_exportar.Location = new System.Drawing.Point(94, 412);
+            this.b_exportar.Name = "b_exportar";
+            this.b_exportar.Size = new System.Drawing.Size(75, 23);
+            this.b_exportar.TabIndex = 2;
+            this.b_exportar.Text = "Exportar";
+            this.b_exportar.UseVisualStyleBackColor = true;
+            this.b_exportar.Click += new System.EventHandler(this.b_exportar_Click);
+            // 
+            // b_imprimir
+            // 
+            this.b_imprimir.Location = new System.Drawing.Point(175, 412);
+            this.b_imprimir.Name = "b_imprimir";
+            this.b_imprimir.Size = new System.Drawing.Size(75, 23);
+            this.b_imprimir.TabIndex = 3;
+            this.b_imprimir.Text = "Imprimir";
+            this.b_imprimir.UseVisualStyleBackColor = true;
+            this.b_imprimir.Click += new System.EventHandler(this.b_imprimir_Click);
+            // 
+            // pd_cfdi
+            // 
+            this.pd_cfdi.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.pd_cfdi_PrintPage);
+            // 
             // b_salir
             // 
             this.b_salir.Location = new System.Drawing.Point(719, 412);
@@ -64,6 +91,8 @@ namespace DaldeRia
             this.ClientSize = new System.Drawing.Size(806, 442);
             this.ControlBox = false;
             this.Controls.Add(this.b_salir);
+            this.Controls.Add(this.b_imprimir);
+            this.Controls.Add(this.b_exportar);
             this.Controls.Add(this.b_agregar);
             this.Controls.Add(this.dgv_cfdis);
             this.Name = "formCatalogoCFDIs";
@@ -80,5 +109,8 @@ namespace DaldeRia
         private System.Windows.Forms.DataGridView dgv_cfdis;
         private System.Windows.Forms.Button b_agregar;
         private System.Windows.Forms.Button b_salir;
+        private System.Windows.Forms.Button b_exportar;
+        private System.Windows.Forms.Button b_imprimir;
+        private System.Drawing.Printing.PrintDocument pd_cfdi;
     }
 }
