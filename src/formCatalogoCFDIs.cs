@@ -5,10 +5,10 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Text;
+using System.Windows.Forms;
 using System.Xml;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Reporting.WinForms;
-using System.Windows.Forms;
 
 namespace DaldeRia
 {
