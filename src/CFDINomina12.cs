@@ -130,9 +130,7 @@ namespace DaldeRia
                             if (Percepciones.SeparacionIndemnizacion != null)
                             {
                                 rn["Concepto"] = rn["Concepto"] + "\n";
-                                // The label reads TotalParcialidad but the value shown is
-                                // TotalPagado.
-                                rn["Concepto"] = rn["Concepto"] + "TotalParcialidad=" + Percepciones.SeparacionIndemnizacion.TotalPagado;
+                                rn["Concepto"] = rn["Concepto"] + "TotalPagado=" + Percepciones.SeparacionIndemnizacion.TotalPagado;
                                 rn["Concepto"] = rn["Concepto"] + " NumAñosServicio=" + Percepciones.SeparacionIndemnizacion.NumAñosServicio;
                                 rn["Concepto"] = rn["Concepto"] + " UltimoSueldoMensOrd=" + Percepciones.SeparacionIndemnizacion.UltimoSueldoMensOrd;
                                 rn["Concepto"] = rn["Concepto"] + " IngresoAcumulable=" + Percepciones.SeparacionIndemnizacion.IngresoAcumulable;
@@ -593,12 +591,11 @@ namespace DaldeRia
                         if (bContImp == true)
                         {
                             double mdbSumaIncapaPercep = 0;
-                            // Exento and Gravado are parsed without the empty-to-"0" fallback,
-                            // which is safe only because the row passed the nonzero-sum check
-                            // above. The sums are compared as doubles with exact equality, so 0.1
-                            // + 0.2 versus 0.3 would not match.
-                            mdbSumaIncapaPercep = Convert.ToDouble(p.ImporteExento) + Convert.ToDouble(p.ImporteGravado);
-                            if (mdbSumaIncapaPercep != mdbSumaI)
+                            // An empty Exento or Gravado counts as zero, as in the nonzero-sum
+                            // check above. The sums are compared rounded to the cent, so 0.1 + 0.2
+                            // matches 0.3.
+                            mdbSumaIncapaPercep = Convert.ToDouble((p.ImporteExento != "" ? p.ImporteExento : "0")) + Convert.ToDouble((p.ImporteGravado != "" ? p.ImporteGravado : "0"));
+                            if (Math.Round(mdbSumaIncapaPercep, 2) != Math.Round(mdbSumaI, 2))
                             {
                                 m_mensajeerror = "Si la clave expresada en el atributo TipoPercepcion es 014 (Subsidios por Incapcidad) la suma de los campos ImporteMonetario de cada incapacidad debe ser igual a la suma de los valores ImporteGravado e ImporteExento de la percepción.";
                                 if (m_mostrarmsj == true) { MessageBox.Show(m_mensajeerror, Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Error); }
@@ -643,7 +640,7 @@ namespace DaldeRia
                             return false;
                         }
                         // This uses the same incapacity sum as the percepción 014 check, compared
-                        // against this deduction's Importe with exact double equality.
+                        // against this deduction's Importe rounded to the cent.
                         double mdbSumaI = 0;
                         bool bContImp = false;
                         foreach (CFDIV32NominaIncapacidad i in Incapacidades)
@@ -659,7 +656,7 @@ namespace DaldeRia
                         {
                             double mdbSumaIncapaDeduc = 0;
                             mdbSumaIncapaDeduc = Convert.ToDouble(d.Importe);
-                            if (mdbSumaIncapaDeduc != mdbSumaI)
+                            if (Math.Round(mdbSumaIncapaDeduc, 2) != Math.Round(mdbSumaI, 2))
                             {
                                 m_mensajeerror = "Si la clave expresada en el atributo TipoDeduccion es 016 la suma de los campos ImporteMonetario debe ser igual a la suma de los valores Importe de la deducción.";
                                 if (m_mostrarmsj == true) { MessageBox.Show(m_mensajeerror, Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Error); }
@@ -679,16 +676,16 @@ namespace DaldeRia
                 //Valida detalles de otros pagos
                 foreach (CFDIV32NominaOtroPago d in OtrosPagos)
                 {
-                    // The OtrosPagos failures set the message but never show it, even when
-                    // m_mostrarmsj is true.
                     if (d.TipoOtroPago == "004" && d.CompensacionSaldosAFavor == null)
                     {
                         m_mensajeerror = "Si el valor del tipo de otro pago es 004 es obligatorio el nodo CompensacionSaldosAFavor.";
+                        if (m_mostrarmsj == true) { MessageBox.Show(m_mensajeerror, Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Error); }
                         return false;
                     }
                     if (d.TipoOtroPago == "002" && d.SubsidioAlEmpleo == null)
                     {
                         m_mensajeerror = "Si el valor de este otro tipo de pago es 002 es obligatorio el nodo SubsidioAlEmpleo.";
+                        if (m_mostrarmsj == true) { MessageBox.Show(m_mensajeerror, Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Error); }
                         return false;
                     }
                 }
@@ -899,13 +896,15 @@ namespace DaldeRia
 
          
 
-            return m_lcCadena.Text;
+            string m_resultado = m_lcCadena.Text;
+            m_lcCadena.Dispose();
+            return m_resultado;
         }
 
         /// <summary>
         /// Builds the nomina12:Nomina element by concatenating strings. Attribute order follows the
-        /// same sequence as the original string. Only Concepto and some receiver fields are escaped
-        /// with FormatoCadenaXML; amounts, dates and codes are written exactly as stored.
+        /// same sequence as the original string. Only Clave, Concepto and some receiver fields are
+        /// escaped with FormatoCadenaXML; amounts, dates and codes are written exactly as stored.
         /// </summary>
         public string GenerarXMLComplemento()
         {
@@ -977,7 +976,7 @@ namespace DaldeRia
                 {
                     m_lcXML.Text += "<nomina12:Percepcion \n ";
                     m_lcXML.Text = m_lcXML.Text + "TipoPercepcion=\"" + p.TipoPercepcion + "\" ";
-                    m_lcXML.Text = m_lcXML.Text + "Clave=\"" + p.Clave + "\" ";
+                    m_lcXML.Text = m_lcXML.Text + "Clave=\"" + FormatoCadenaXML(p.Clave) + "\" ";
                     m_lcXML.Text = m_lcXML.Text + "Concepto=\"" + FormatoCadenaXML(p.Concepto) + "\" ";
                     m_lcXML.Text = m_lcXML.Text + "ImporteGravado=\"" + p.ImporteGravado + "\" ";
                     m_lcXML.Text = m_lcXML.Text + "ImporteExento=\"" + p.ImporteExento + "\" ";
@@ -1040,7 +1039,7 @@ namespace DaldeRia
                 {
                     m_lcXML.Text += "<nomina12:Deduccion \n ";
                     m_lcXML.Text = m_lcXML.Text + "TipoDeduccion=\"" + d.TipoDeduccion + "\" ";
-                    m_lcXML.Text = m_lcXML.Text + "Clave=\"" + d.Clave + "\" ";
+                    m_lcXML.Text = m_lcXML.Text + "Clave=\"" + FormatoCadenaXML(d.Clave) + "\" ";
                     m_lcXML.Text = m_lcXML.Text + "Concepto=\"" + FormatoCadenaXML(d.Concepto) + "\" ";
                     m_lcXML.Text = m_lcXML.Text + "Importe=\"" + d.Importe + "\" ";
                     m_lcXML.Text += "/>";
@@ -1058,7 +1057,7 @@ namespace DaldeRia
                 {
                     m_lcXML.Text += "<nomina12:OtroPago \n ";
                     m_lcXML.Text = m_lcXML.Text + "TipoOtroPago=\"" + o.TipoOtroPago + "\" ";
-                    m_lcXML.Text = m_lcXML.Text + "Clave=\"" + o.Clave + "\" ";
+                    m_lcXML.Text = m_lcXML.Text + "Clave=\"" + FormatoCadenaXML(o.Clave) + "\" ";
                     m_lcXML.Text = m_lcXML.Text + "Concepto=\"" + FormatoCadenaXML(o.Concepto) + "\" ";
                     m_lcXML.Text = m_lcXML.Text + "Importe=\"" + o.Importe + "\" ";
                     m_lcXML.Text += ">";
@@ -1102,7 +1101,9 @@ namespace DaldeRia
             }
              
             m_lcXML.Text += "</nomina12:Nomina>";
-            return m_lcXML.Text;
+            string m_resultado = m_lcXML.Text;
+            m_lcXML.Dispose();
+            return m_resultado;
         }
 
         #endregion

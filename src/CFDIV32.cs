@@ -151,10 +151,16 @@ namespace DaldeRia
                     {
                         // The filter quotes the key and doubles any single quote so a regime code
                         // cannot break the DataTable.Select expression. Only the first regime in
-                        // the list is checked against the catalog, and the row is read as rfs[0],
-                        // so a code missing from the catalog gives an empty array and indexing it
-                        // throws.
+                        // the list is checked against the catalog, and a code missing from the
+                        // catalog is reported as an error.
                         System.Data.DataRow[] rfs = Globales.c_RegimenFiscalSAT.Select("clave='" + Emisor.RegimenFiscal[0].Replace("'", "''") + "'");
+                        if (rfs.Length == 0)
+                        {
+                            m_mensajeerror = "El Regimen Fiscal del Emisor no existe en el catálogo de regímenes fiscales del SAT.";
+                            if (m_mostrarmsj)
+                                System.Windows.Forms.MessageBox.Show(m_mensajeerror, Globales.mp_titulo, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                            return false;
+                        }
                         if (Emisor.rfc.Length == 12)
                         {
                             // The catalog flags are compared as text, so only a value whose
@@ -223,11 +229,11 @@ namespace DaldeRia
             m_cadena_original.Text += "|" + this.fecha;
             m_cadena_original.Text += "|" + this.tipoDeComprobante;
             // Optional fields are appended with their leading pipe only when non-empty, so an
-            // empty value leaves no "||" gap. Fields appended without a test, such as descuento,
-            // always add a pipe even when empty.
+            // empty value leaves no "||" gap. Fields appended without a test always add a pipe
+            // even when empty.
             m_cadena_original.Text += this.formaDePago != "" ? "|" + this.formaDePago : "";
             m_cadena_original.Text += "|" + this.subTotal;
-            m_cadena_original.Text += "|" + this.descuento;
+            m_cadena_original.Text += this.descuento != "" ? "|" + this.descuento : "";
             m_cadena_original.Text += "|" + this.TipoCambio;
             m_cadena_original.Text += "|" + this.Moneda;
             m_cadena_original.Text += "|" + this.total;
@@ -243,7 +249,7 @@ namespace DaldeRia
             m_cadena_original.Text += Receptor.nombre != "" ? "|" + FormatoCadenaOriginal(Receptor.nombre) : "";
             m_cadena_original.Text += Conceptos[0].cantidad != "" ? "|" + Conceptos[0].cantidad : "";
             m_cadena_original.Text += Conceptos[0].unidad != "" ? "|" + Conceptos[0].unidad : "";
-            m_cadena_original.Text += Conceptos[0].descripcion != "" ? "|" + Conceptos[0].descripcion : "";
+            m_cadena_original.Text += Conceptos[0].descripcion != "" ? "|" + FormatoCadenaOriginal(Conceptos[0].descripcion) : "";
             m_cadena_original.Text += Conceptos[0].valorUnitario != "" ? "|" + Conceptos[0].valorUnitario : "";
             m_cadena_original.Text += Conceptos[0].importe != "" ? "|" + Conceptos[0].importe : "";
 
@@ -387,7 +393,9 @@ namespace DaldeRia
             // string is returned.
             m_cadena_original.Text += "||";
             File.WriteAllText(Application.StartupPath + "\\cadenaoriginal.txt", m_cadena_original.Text, new UTF8Encoding(false));
-            return m_cadena_original.Text;
+            string m_resultado = m_cadena_original.Text;
+            m_cadena_original.Dispose();
+            return m_resultado;
         }
 
         /// <summary>

@@ -48,8 +48,8 @@ public class DataBase
     }
 
     /// <summary>
-    /// No exception is caught here. If Open or ExecuteNonQuery throws, the error reaches the caller
-    /// and Close is skipped.
+    /// No exception is caught here. If Open or ExecuteNonQuery throws, the error reaches the caller;
+    /// an opened connection is closed all the same.
     /// </summary>
     public static void Peticion(String Acccion)
     {
@@ -59,22 +59,34 @@ public class DataBase
         Conexion.Open();
         Comando.Connection = Conexion;
         Comando.CommandText = Acccion;
-        Comando.ExecuteNonQuery();
-        Conexion.Close();
+        try
+        {
+            Comando.ExecuteNonQuery();
+        }
+        finally
+        {
+            Conexion.Close();
+        }
     }
 
     /// <summary>
     /// The query must return an Int32 in the first column of the first row. Otherwise the cast
-    /// throws, and so does a null or DBNull result.
+    /// throws, and so does a null or DBNull result; the connection is closed all the same.
     /// </summary>
     public static int NumeroFilas(String Select)
     {
         OleDbConnection conn = new OleDbConnection(dir);
         OleDbCommand cmd = new OleDbCommand(Select, conn);
         cmd.Connection.Open();
-        Int32 count = (Int32)cmd.ExecuteScalar();
-        conn.Close();
-        return count;
+        try
+        {
+            Int32 count = (Int32)cmd.ExecuteScalar();
+            return count;
+        }
+        finally
+        {
+            conn.Close();
+        }
     }
 
     /// <summary>

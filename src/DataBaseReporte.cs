@@ -45,7 +45,7 @@ public class DataBaseReporte
     }
 
     /// <summary>
-    /// Errors reach the caller, and a throw after Open leaves the connection unclosed.
+    /// Errors reach the caller, and a throw after Open still closes the connection.
     /// </summary>
     public static void Peticion(String Acccion)
     {
@@ -55,21 +55,34 @@ public class DataBaseReporte
         Conexion.Open();
         Comando.Connection = Conexion;
         Comando.CommandText = Acccion;
-        Comando.ExecuteNonQuery();
-        Conexion.Close();
+        try
+        {
+            Comando.ExecuteNonQuery();
+        }
+        finally
+        {
+            Conexion.Close();
+        }
     }
 
     /// <summary>
-    /// The cast needs an Int32 scalar. A null or other numeric type makes it throw.
+    /// The cast needs an Int32 scalar. A null or other numeric type makes it throw, and the
+    /// connection is closed all the same.
     /// </summary>
     public static int NumeroFilas(String Select)
     {
         OleDbConnection conn = new OleDbConnection(dir);
         OleDbCommand cmd = new OleDbCommand(Select, conn);
         cmd.Connection.Open();
-        Int32 count = (Int32)cmd.ExecuteScalar();
-        conn.Close();
-        return count;
+        try
+        {
+            Int32 count = (Int32)cmd.ExecuteScalar();
+            return count;
+        }
+        finally
+        {
+            conn.Close();
+        }
     }
 
     /// <summary>

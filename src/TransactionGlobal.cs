@@ -18,11 +18,12 @@ namespace DaldeRia
         public bool BeginTransaction()
         {
             //Openconection
-            m_conexiontransaccion.ConnectionString = function.conecta();
+            // Reusing an instance may find the connection still open, and both setting the
+            // connection string and Open on an open connection throw.
+            if (!(m_conexiontransaccion.State == ConnectionState.Open))
+                m_conexiontransaccion.ConnectionString = function.conecta();
             try
             {
-                // Reusing an instance may find the connection still open, and Open on an open
-                // connection throws.
                 if (!(m_conexiontransaccion.State == ConnectionState.Open)) 
                     m_conexiontransaccion.Open();
 
@@ -111,13 +112,15 @@ namespace DaldeRia
             try
             {
                 m_transaccion.Rollback();
-                // Set only after Rollback returns; if Rollback throws, the flag stays false and
-                // the exception is swallowed.
+                // Set only after Rollback returns; if Rollback throws, the flag stays false, the
+                // error is shown and the connection is closed all the same.
                 m_cancelada = true;
                 if (m_conexiontransaccion != null) m_conexiontransaccion.Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                if (m_conexiontransaccion != null) m_conexiontransaccion.Close();
             }
         }
     }

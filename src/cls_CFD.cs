@@ -184,9 +184,9 @@ namespace DaldeRia
     {
         /// <summary>
         /// Builds the stamp's original string: "||" first, then the fields joined by "|", and "||"
-        /// at the end. SelloSAT is not part of it. A field left empty still takes its slot, so
-        /// three empty fields give "|||". The fields must stay in this order for the string to
-        /// reproduce the stamped data.
+        /// at the end. SelloSAT is not part of it. The optional Leyenda is left out when empty;
+        /// any other field left empty still takes its slot. The fields must stay in this order
+        /// for the string to reproduce the stamped data.
         /// </summary>
         public string cadenaOriginalTimbre()
         {
@@ -197,7 +197,7 @@ namespace DaldeRia
             m_Cadena += this.UUID + "|";
             m_Cadena += this.FechaTimbrado + "|";
             m_Cadena += this.RfcProvCertif + "|";
-            m_Cadena += this.Leyenda + "|";
+            m_Cadena += this.Leyenda != "" ? this.Leyenda + "|" : "";
 
             m_Cadena += this.SelloCFD + "|";
             m_Cadena += this.NoCertificadoSAT + "||";

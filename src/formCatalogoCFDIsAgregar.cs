@@ -82,7 +82,7 @@ namespace DaldeRia
                     // Acumulo el tamaño de cada entrada
                     int m_longitud = (int)m_xml_extencion.Size;
                     byte[] m_buffer;
-                    m_buffer = new byte[m_longitud];
+                    m_buffer = new byte[Math.Max(m_longitud, 0)];
                     m_memoriatotal += m_buffer.LongLength;
                 }
 
@@ -100,15 +100,17 @@ namespace DaldeRia
                     // Creo el archivo de salida para la entrada del .zip
                     string m_destino = rutaDentroDeCarpeta(Globales.m_RutadelServidor + "\\Temporal\\", m_xml_extencion.Name);
                     // An entry that would land outside the temporary folder is skipped, and the
-                    // rest of the archive is still extracted.
-                    if (m_destino == null)
+                    // rest of the archive is still extracted. Folder entries are skipped too.
+                    if (m_destino == null || m_xml_extencion.IsDirectory)
                         continue;
+                    // A file inside a folder of the zip lands in the temporary folder itself.
                     // File.Create overwrites a file of the same name left by an earlier entry or
                     // import.
-                    FileStream m_archivo_salida = File.Create(m_destino);
+                    FileStream m_archivo_salida = File.Create(Globales.m_RutadelServidor + "\\Temporal\\" + Path.GetFileName(m_destino));
                     int m_tamano = (int)m_xml_extencion.Size;
                     byte[] m_contenido;
-                    m_contenido = new byte[m_tamano];
+                    // A zip written as a stream leaves the size unknown (-1) in the entry header.
+                    m_contenido = new byte[m_tamano > 0 ? m_tamano : 4096];
                     // Bucle para recorrer todo el .zip 
                     while (true)
                     {
@@ -124,6 +126,7 @@ namespace DaldeRia
                     // Cierro el archivo
                     m_archivo_salida.Close();
                 }
+                m_zip_original.Close();
                 var m_info = new System.IO.DirectoryInfo(Application.StartupPath + "\\Temporal\\");
                 string[] m_cantidadarchivos = System.IO.Directory.GetFiles(Application.StartupPath + "\\Temporal\\");
                 // Maximum counts every file, hidden ones too, but only visible files advance
@@ -138,9 +141,8 @@ namespace DaldeRia
                     if (!m_file.Attributes.HasFlag(FileAttributes.Hidden))
                     {
                         progressBar1.Value += 1;
-                        // The match is exact and case-sensitive, so "A.XML" is neither counted nor
-                        // loaded.
-                        if (m_file.Extension == ".xml")
+                        // The match ignores case, so "A.XML" is counted and loaded too.
+                        if (m_file.Extension.ToLower() == ".xml")
                         {
                             // Counts every XML handed to cargar_xml. The messages below compare it
                             // with m_total_cfdis, which was reset in the click handler and is only
@@ -195,13 +197,13 @@ namespace DaldeRia
                     FileInfo m_file = m_file_temporal;
                     if (!m_file.Attributes.HasFlag(FileAttributes.Hidden))
                     {
-                        if (m_file.Extension == ".xml")
+                        if (m_file.Extension.ToLower() == ".xml")
                         {
                             // Overwrite is allowed, so importing the same folder twice replaces
                             // the earlier copy instead of throwing IOException.
                             File.Copy(m_ruta + "\\" + m_file.Name, Application.StartupPath + "\\Temporal\\" + m_file.Name, true);
                         }
-                        else if (m_file.Extension == ".zip")
+                        else if (m_file.Extension.ToLower() == ".zip")
                         {
                             // Only the file name is passed. descomprimecarpeta rebuilds the path
                             // from m_ruta, so m_ruta must already hold this folder.
@@ -219,7 +221,7 @@ namespace DaldeRia
                         if (!m_file.Attributes.HasFlag(FileAttributes.Hidden))
                         {
                             progressBar1.Value += 1;
-                            if (m_file.Extension == ".xml")
+                            if (m_file.Extension.ToLower() == ".xml")
                             {
                                 Globales.m_total_cfdis_existe++;
                                 function.cargar_xml(Application.StartupPath + "\\Temporal\\" + m_file.Name, false);
@@ -265,7 +267,7 @@ namespace DaldeRia
                     // Acumulo el tamaño de cada entrada
                     int m_longitud = (int)m_xml_extencion.Size;
                     byte[] m_buffer;
-                    m_buffer = new byte[m_longitud];
+                    m_buffer = new byte[Math.Max(m_longitud, 0)];
                     m_memoriatotal += m_buffer.LongLength;
                 }
 
@@ -280,12 +282,13 @@ namespace DaldeRia
                 {
                     // Creo el archivo de salida para la entrada del .zip
                     string m_destino = rutaDentroDeCarpeta(Globales.m_RutadelServidor + "\\Temporal\\", m_xml_extencion.Name);
-                    if (m_destino == null)
+                    if (m_destino == null || m_xml_extencion.IsDirectory)
                         continue;
-                    FileStream m_archivo_salida = File.Create(m_destino);
+                    FileStream m_archivo_salida = File.Create(Globales.m_RutadelServidor + "\\Temporal\\" + Path.GetFileName(m_destino));
                     int m_tamano = (int)m_xml_extencion.Size;
                     byte[] m_contenido;
-                    m_contenido = new byte[m_tamano];
+                    // A zip written as a stream leaves the size unknown (-1) in the entry header.
+                    m_contenido = new byte[m_tamano > 0 ? m_tamano : 4096];
                     // Bucle para recorrer todo el .zip 
                     while (true)
                     {
@@ -301,6 +304,7 @@ namespace DaldeRia
                     // Cierro el archivo
                     m_archivo_salida.Close();
                 }
+                m_zip_original.Close();
             }
             catch (Exception)
             {

@@ -21,15 +21,6 @@ namespace DaldeRia
             else
             {
                 m_exportar = "Todos";
-                if (m_opcion != Globales.m_imprimir)
-                {
-                    if (t_nombre.Text.Trim() == "")
-                    {
-                        MessageBox.Show("Debe especificar un nombre para el archivo", Globales.titulo_mensaje, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        t_nombre.Focus();
-                        return;
-                    }
-                }
                     t_nombre.Text = t_nombre.Text.Trim();
                     t_nombre.Text = t_nombre.Text.Replace("/", "");
                     t_nombre.Text = t_nombre.Text.Replace("\\", "");
@@ -40,6 +31,15 @@ namespace DaldeRia
                     t_nombre.Text = t_nombre.Text.Replace("<", "");
                     t_nombre.Text = t_nombre.Text.Replace(">", "");
                     t_nombre.Text = t_nombre.Text.Replace("|", "");
+                if (m_opcion != Globales.m_imprimir)
+                {
+                    if (t_nombre.Text.Trim() == "")
+                    {
+                        MessageBox.Show("Debe especificar un nombre para el archivo", Globales.titulo_mensaje, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        t_nombre.Focus();
+                        return;
+                    }
+                }
             }
             if (r_xml.Checked)
                 m_tipo = "XML";

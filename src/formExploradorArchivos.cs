@@ -314,10 +314,10 @@ namespace DaldeRia
                             // listed.
                             if (m_extensiones.Count > 0)
                             {
-                                // FileInfo.Extension includes the leading dot and List.Contains
-                                // compares case-sensitively. Entries must look like ".png", and a
-                                // file named "x.PNG" won't match that entry.
-                                if (m_extensiones.Contains(fi.Extension))
+                                // FileInfo.Extension includes the leading dot and is compared in
+                                // lower case. Entries must look like ".png", and a file named
+                                // "x.PNG" matches that entry.
+                                if (m_extensiones.Contains(fi.Extension.ToLower()))
                                     GridDirectorio.Rows.Add(null, fi.Name, "A");
                             }
                             else

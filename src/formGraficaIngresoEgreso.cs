@@ -201,9 +201,9 @@ namespace DaldeRia
             }
             else
             {
-                // When the form is wider than the screen, the width falls back to 968 (0x3c8).
-                // m_alto_tabla keeps its current value.
-                this.m_ancho_tabla = 0x3c8;
+                // When the form is wider than the screen, the width falls back to the base 968
+                // (0x3c8) with no offset. m_alto_tabla keeps its current value.
+                this.m_ancho_tabla = 0;
                 num = 0x179;
             }
             try

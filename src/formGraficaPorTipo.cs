@@ -63,9 +63,9 @@ namespace DaldeRia
             }
             else
             {
-                // The form is wider than the screen. m_alto_tabla stays 0, so the chart is 968 +
-                // 968 = 1936 wide and 377 high.
-                m_ancho_tabla = 968;
+                // The form is wider than the screen. m_ancho_tabla and m_alto_tabla stay 0, so
+                // the chart keeps its base size of 968 x 377.
+                m_ancho_tabla = 0;
                 restop = 377;
             }
             try {

@@ -56,12 +56,12 @@ namespace DaldeRia.Pruebas
 
                 Abre(f, m_casa);
                 Assert.Equal(new string[0], d.Mensajes);
-                Assert.Equal(new[] { "sub:F", "a.xml:A" }, Filas(f));
+                Assert.Equal(new[] { "B.XML:A", "a.xml:A", "sub:F" }, Filas(f).OrderBy(x => x, StringComparer.Ordinal));
                 Elige(f, "sub", "GridImagenes_CellDoubleClick");
                 Assert.Equal(new[] { "dentro.xml:A" }, Filas(f));
 
                 Base.Invoca(f, "b_atras_Click");
-                Assert.Equal(new[] { "sub:F", "a.xml:A" }, Filas(f));
+                Assert.Equal(new[] { "B.XML:A", "a.xml:A", "sub:F" }, Filas(f).OrderBy(x => x, StringComparer.Ordinal));
                 Elige(f, "a.xml", "b_carpeta_Click");
                 Assert.Equal(DialogResult.OK, f.DialogResult);
                 Assert.Equal(Path.Combine(m_casa, "a.xml"), Path.GetFullPath(f.m_rutaarchivoseleccionado.Replace('\\', '/')));

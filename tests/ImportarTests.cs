@@ -19,14 +19,28 @@ namespace DaldeRia.Pruebas
 
         static void Zip(string m_ruta, params string[] m_entradas)
         {
-            using (ZipOutputStream z = new ZipOutputStream(File.Create(m_ruta)))
+            Zip(File.Create(m_ruta), m_entradas);
+        }
+
+        /// <summary>An entry is "name=file", or a folder "name/" with no file.</summary>
+        static void Zip(Stream m_flujo, params string[] m_entradas)
+        {
+            using (ZipOutputStream z = new ZipOutputStream(m_flujo))
                 foreach (string m_entrada in m_entradas)
                 {
                     string[] partes = m_entrada.Split('=');
                     z.PutNextEntry(new ZipEntry(partes[0]));
+                    if (partes.Length == 1)
+                        continue;
                     byte[] b = File.ReadAllBytes(partes[1]);
                     z.Write(b, 0, b.Length);
                 }
+        }
+
+        /// <summary>A zip written here can't go back to fill in its sizes, as when zipping to a stream.</summary>
+        sealed class SinRetroceso : MemoryStream
+        {
+            public override bool CanSeek { get { return false; } }
         }
 
         [Fact]
@@ -94,6 +108,31 @@ namespace DaldeRia.Pruebas
                 Assert.Equal(1, Globales.m_total_cfdis);
                 Assert.Equal(3, Globales.m_total_cfdis_existe);
                 Assert.Equal(new[] { "Se guardaron 2 CFDIS", "Se guardaron 1 CFDIS" }, d.Mensajes);
+                Assert.Equal(3, Base.Campo<DataGridView>(f, "dgv_cfdis").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void ImportaZipsEscritosComoFlujoOConCarpetasYXmlEnMayusculas()
+        {
+            Base.Nueva();
+            string c = Base.Carpeta();
+            string s = Cfdi.V33(c, "UUID-S", "I", "2026-01-10T10:00:00", "AAA010101AAA", "XEXX010101000", "100", "", "A1|01010101|Uno|1|100");
+            string k = Cfdi.V33(c, "UUID-K", "I", "2026-01-11T10:00:00", "AAA010101AAA", "XEXX010101000", "200", "", "A1|01010101|Uno|2|200");
+            string carpeta = Base.Carpeta();
+            SinRetroceso m_flujo = new SinRetroceso();
+            Zip(m_flujo, "s.xml=" + s);
+            File.WriteAllBytes(Path.Combine(carpeta, "flujo.zip"), m_flujo.ToArray());
+            Zip(Path.Combine(carpeta, "carpetas.zip"), "sub/", "sub/k.xml=" + k);
+            File.Move(Cfdi.V33(c, "UUID-M", "E", "2026-01-12T10:00:00", "AAA010101AAA", "XEXX010101000", "50", "", "A1|01010101|Uno|1|50"), Path.Combine(carpeta, "M.XML"));
+            using (Dialogos d = new Dialogos())
+            using (formCatalogoCFDIs f = new formCatalogoCFDIs())
+            {
+                f.Show();
+                Importa(f, d, "b_carpeta_Click", carpeta);
+                Importa(f, d, "b_zip_Click", Path.Combine(carpeta, "flujo.zip"));
+                Importa(f, d, "b_zip_Click", Path.Combine(carpeta, "carpetas.zip"));
+                Assert.Equal(new[] { "Se guardaron 3 CFDIS", "No se encontraron CFDIS nuevos en el .Zip", "No se encontraron CFDIS nuevos en el .Zip" }, d.Mensajes);
                 Assert.Equal(3, Base.Campo<DataGridView>(f, "dgv_cfdis").Rows.Count);
             }
         }

@@ -75,7 +75,8 @@ namespace DaldeRia.Pruebas
         {
             CFDIV32 c = Recibo();
             Assert.Equal("||1.0|6F1E2D3C-0000-4000-8000-000000000001|2026-01-15T10:05:00|SELLO|20001000000300022323||", c.cadenaOriginalTimbre());
-            Assert.Equal("||3.2|2026-01-15T10:00:00|egreso|En una sola exhibición|1000.00||1|MXN|1160.5|NA|64000|AAA010101AAA|EMPRESA DE PRUEBA|601|PEPJ800101AB1|1|ACT|Pago de nómina|1000.00|1000.00"
+            c.Conceptos[0].descripcion = " Pago |de\n  nómina ";
+            Assert.Equal("||3.2|2026-01-15T10:00:00|egreso|En una sola exhibición|1000.00|1|MXN|1160.5|NA|64000|AAA010101AAA|EMPRESA DE PRUEBA|601|PEPJ800101AB1|1|ACT|Pago de nómina|1000.00|1000.00"
                 + "|1.2|O|2026-01-15|2026-01-01|2026-01-15|15|1000.00|PEPJ800101HNLRRN09|01|02|7|04|NLE|1000.00|1000.00|001|P01|Sueldo|1000.00||", c.GeneraCadenaOriginal());
         }
 
@@ -89,6 +90,9 @@ namespace DaldeRia.Pruebas
             c.Emisor.RegimenFiscal[0] = "605";
             Assert.False(c.ValidarCFDI());
             Assert.Equal("El Regimen Fiscal del Emisor debe correspoder al de una persona moral ya que el RFC es de 12 caracteres.", c.m_mensajeerror);
+            c.Emisor.RegimenFiscal[0] = "999";
+            Assert.False(c.ValidarCFDI());
+            Assert.Equal("El Regimen Fiscal del Emisor no existe en el catálogo de regímenes fiscales del SAT.", c.m_mensajeerror);
 
             c = Recibo();
             c.Emisor.rfc = "PEPJ800101AB1";
@@ -140,6 +144,12 @@ namespace DaldeRia.Pruebas
             n.Deducciones.Deduccion[1].Importe = "90.00";
             Assert.False(n.ValidaComplemento(false));
             Assert.StartsWith("Si la clave expresada en el atributo TipoDeduccion", Base.Campo<string>(n, "m_mensajeerror"));
+
+            n = Nomina();
+            n.Percepciones.Percepcion[1] = new CFDIV32NominaPercepcion { TipoPercepcion = "014", Clave = "P14", Concepto = "Subsidio incapacidad", ImporteExento = "300.30" };
+            n.Incapacidades = new List<CFDIV32NominaIncapacidad> { new CFDIV32NominaIncapacidad { DiasIncapacidad = "1", TipoIncapacidad = "02", ImporteMonetario = "100.10" }, new CFDIV32NominaIncapacidad { DiasIncapacidad = "2", TipoIncapacidad = "02", ImporteMonetario = "200.20" } };
+            n.Deducciones.Deduccion[1].Importe = "300.30";
+            Assert.True(n.ValidaComplemento(false), Base.Campo<string>(n, "m_mensajeerror"));
 
             n = Nomina();
             n.FechaInicialPago = "2026-01-16";
@@ -196,7 +206,9 @@ namespace DaldeRia.Pruebas
         public void TimbreImpuestosYCampoConcepto()
         {
             CFDIV33TimbreFiscalDigital t = new CFDIV33TimbreFiscalDigital { Version = "1.1", UUID = "U-1", FechaTimbrado = "2026-02-01T12:00:00", RfcProvCertif = "SAT970701NN3", SelloCFD = "SELLO", NoCertificadoSAT = "20001000000300022323", SelloSAT = "NO VA" };
-            Assert.Equal("||1.1|U-1|2026-02-01T12:00:00|SAT970701NN3||SELLO|20001000000300022323||", t.cadenaOriginalTimbre());
+            Assert.Equal("||1.1|U-1|2026-02-01T12:00:00|SAT970701NN3|SELLO|20001000000300022323||", t.cadenaOriginalTimbre());
+            t.Leyenda = "LEYENDA";
+            Assert.Equal("||1.1|U-1|2026-02-01T12:00:00|SAT970701NN3|LEYENDA|SELLO|20001000000300022323||", t.cadenaOriginalTimbre());
 
             CFDIV33ImpuestosConcepto i = new CFDIV33ImpuestosConcepto { Retenciones = new List<CFDIV33RetencionConcepto>() };
             Assert.False(i.TieneTraslados());
