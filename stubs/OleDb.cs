@@ -27,8 +27,8 @@ namespace System.Data.OleDb
             get { return m_cadena; }
             set
             {
-                if (m_sqlite != null && m_sqlite.State == ConnectionState.Open && value == m_cadena)
-                    return;
+                if (m_sqlite != null && m_sqlite.State == ConnectionState.Open)
+                    throw new InvalidOperationException("No se puede cambiar la cadena de conexión de una conexión abierta.");
                 m_cadena = value;
                 m_sqlite = new SqliteConnection("Data Source=" + Archivo(value) + ";Version=3;");
             }
